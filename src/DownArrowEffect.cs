@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Bobs the arrow 0.2 units down and back every 0.5 seconds, forever.
+/// </summary>
+public class DownArrowEffect : MonoBehaviour {
+	void Start () {
+		iTween.MoveTo(gameObject,iTween.Hash(new object[]{"position",new Vector3(gameObject.transform.position.x,
+			                                                                         gameObject.transform.position.y-0.2f,0),
+			"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"loopType",iTween.LoopType.pingPong}));
+
+	}
+	
+
+}
