@@ -292,7 +292,7 @@ public static class Player {
 	}
 
 	static bool Alive(MonoBehaviour script) =>
-		!script.dying && !script.gameObject.dying && script.gameObject.components.Contains(script) && objects.Contains(script.gameObject);
+		!script.dying && !script.gameObject.dying && objects.Contains(script.gameObject);
 
 	static bool Under(Transform child, Transform ancestor) {
 		for (Transform t = child; t != null; t = t.parent)
