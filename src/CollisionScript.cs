@@ -159,8 +159,8 @@ public class CollisionScript : MonoBehaviour {
 		}
 		if (food == "food4") {
 			GameObject.Find("person4").GetComponent<tk2dSpriteAnimator>().Stop();
-			// Its oncomplete targets this collider, so this calls stop() again after 3 seconds,
-			// which counts food4 a second time.
+			// Its oncomplete targets this collider, but food4 is destroyed at the end of this frame
+			// and its tween with it, so stop() does not run again and food4 counts once.
 			iTween.MoveTo (GameObject.Find("food4"),iTween.Hash(new object[] { "x",-2.393386f, "y",1.190577f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject}));
 		}
 	}

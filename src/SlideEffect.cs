@@ -26,14 +26,14 @@ public class SlideEffect : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		// axis names the rotated axis, like "z"; it is passed straight through as the tween key.
 		iTween.RotateTo(gameObject,iTween.Hash(new object[] {axis,angle,"time",time,"speed",speed,"onComplete", "rotateDone","onCompleteTarget",gameObject}));
-		yield return new WaitForSeconds(time);
-		// The component removes itself once the turn time has passed.
+		// speed, when given, sets the turn's length, so the component waits for rotateDone before it removes itself.
+		while (!isSlideEffectDone) yield return null;
 		Destroy(gameObject.GetComponent<SlideEffect>());
 
 
 	}
 
-	public static void rotateDone(){
+	public void rotateDone(){
 		isSlideEffectDone = true;
 	}
 	~SlideEffect(){
