@@ -59,14 +59,14 @@ public class CollisionScript : MonoBehaviour {
 				Destroy(other.GetComponent<BoxCollider>());
 				other.gameObject.transform.localPosition =  new Vector2( -0.1011262f, 1.7f);
 				other.gameObject.transform.localScale =  new Vector2( 0.407234f, 0.407234f);
-				iTween.ScaleTo(GameObject.Find("food1"),iTween.Hash(new object[]{"x",0.407234f,"y",0.407234f,"time",0.1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete",string.Empty,"oncompletetarget",gameObject}));
+				iTween.ScaleTo(GameObject.Find("food1"),iTween.Hash("x",0.407234f,"y",0.407234f,"time",0.1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 				GameObject.Find("person1").GetComponent<tk2dSpriteAnimator>().Play("char1_ani");
 				GameObject.Find("food1").GetComponent<tk2dSpriteAnimator>().Play("food1_ani");
 				GameObject.Find("person1").GetComponent<tk2dSpriteAnimator>().Resume();
 				GameObject.Find("food1").GetComponent<tk2dSpriteAnimator>().Resume();
 				// The oncomplete "stop" is sent to this collider, which calls stop() after the 3
 				// second rise.
-				iTween.MoveTo (GameObject.Find("food1"),iTween.Hash(new object[] { "x",-0.1011262f, "y",1.98f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject}));
+				iTween.MoveTo (GameObject.Find("food1"),iTween.Hash("x",-0.1011262f, "y",1.98f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject));
 			}
 		}
 		if (gameObject.name == "eatingcollider2") {
@@ -81,12 +81,12 @@ public class CollisionScript : MonoBehaviour {
 				Destroy(other.GetComponent<PlaneCleanDrag>());
 				Destroy(other.GetComponent<BoxCollider>());
 				other.gameObject.transform.localPosition =  new Vector2( 0.004151344f, 1.59f);
-				iTween.ScaleTo(GameObject.Find("food2"),iTween.Hash(new object[]{"x",0.4846544f,"y",0.4846544f,"time",0.1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete",string.Empty,"oncompletetarget",gameObject}));
+				iTween.ScaleTo(GameObject.Find("food2"),iTween.Hash("x",0.4846544f,"y",0.4846544f,"time",0.1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 				GameObject.Find("person2").GetComponent<tk2dSpriteAnimator>().Play("char2_ani");
 				GameObject.Find("food2").GetComponent<tk2dSpriteAnimator>().Play("food2_ani");
 				GameObject.Find("person2").GetComponent<tk2dSpriteAnimator>().Resume();
 				GameObject.Find("food2").GetComponent<tk2dSpriteAnimator>().Resume();
-				iTween.MoveTo (GameObject.Find("food2"),iTween.Hash(new object[] { "x",0.004151344f, "y",1.99f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject}));
+				iTween.MoveTo (GameObject.Find("food2"),iTween.Hash("x",0.004151344f, "y",1.99f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject));
 			}
 		}
 		if (gameObject.name == "eatingcollider3") {
@@ -101,12 +101,12 @@ public class CollisionScript : MonoBehaviour {
 				Destroy(other.GetComponent<PlaneCleanDrag>());
 				Destroy(other.GetComponent<BoxCollider>());
 				other.gameObject.transform.localPosition =  new Vector2( 0.06048059f, 1.487679f);
-				iTween.ScaleTo(GameObject.Find("food3"),iTween.Hash(new object[]{"x",0.4602802f,"y",0.4602802f,"time",0.1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete",string.Empty,"oncompletetarget",gameObject}));
+				iTween.ScaleTo(GameObject.Find("food3"),iTween.Hash("x",0.4602802f,"y",0.4602802f,"time",0.1f,"islocal",true,"easetype",iTween.EaseType.linear,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 				GameObject.Find("person3").GetComponent<tk2dSpriteAnimator>().Play("char3_ani");
 				GameObject.Find("food3").GetComponent<tk2dSpriteAnimator>().Play("food3_ani");
 				GameObject.Find("person3").GetComponent<tk2dSpriteAnimator>().Resume();
 				GameObject.Find("food3").GetComponent<tk2dSpriteAnimator>().Resume();
-				iTween.MoveTo (GameObject.Find("food3"),iTween.Hash(new object[] { "x",0.06048059f, "y",2.0f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject}));
+				iTween.MoveTo (GameObject.Find("food3"),iTween.Hash("x",0.06048059f, "y",2.0f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject));
 
 			}
 		}
@@ -161,7 +161,7 @@ public class CollisionScript : MonoBehaviour {
 			GameObject.Find("person4").GetComponent<tk2dSpriteAnimator>().Stop();
 			// Its oncomplete targets this collider, but food4 is destroyed at the end of this frame
 			// and its tween with it, so stop() does not run again and food4 counts once.
-			iTween.MoveTo (GameObject.Find("food4"),iTween.Hash(new object[] { "x",-2.393386f, "y",1.190577f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject}));
+			iTween.MoveTo (GameObject.Find("food4"),iTween.Hash("x",-2.393386f, "y",1.190577f,"time",3.0f,"islocal",true,"easetype",iTween.EaseType.linear, "oncomplete","stop","oncompletetarget",gameObject));
 		}
 	}
 	void OnTriggerExit(Collider other)

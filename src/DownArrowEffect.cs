@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class DownArrowEffect : MonoBehaviour {
 	void Start () {
-		iTween.MoveTo(gameObject,iTween.Hash(new object[]{"position",new Vector3(gameObject.transform.position.x,
+		iTween.MoveTo(gameObject,iTween.Hash("position",new Vector3(gameObject.transform.position.x,
 			                                                                         gameObject.transform.position.y-0.2f,0),
-			"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"loopType",iTween.LoopType.pingPong}));
+			"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"loopType",iTween.LoopType.pingPong));
 
 	}
 	

@@ -59,7 +59,7 @@ public class Drag : MonoBehaviour
 							AirportRepair.taskCompleteParticle();
 							GameObject.Find("AirportRepair").GetComponent<AirportRepair>().downArrow(-3.918429f,1.198650f);
 							GameObject.Find("scannerbtn").GetComponent<tk2dButton>().enabled = true;
-							iTween.ScaleTo(GameObject.Find("scannerbtn"),iTween.Hash(new object[] { "x",0.53f,"y",0.53f,"time",0.5f,"easetype", iTween.EaseType.easeOutElastic, "loopType", iTween.LoopType.loop}));
+							iTween.ScaleTo(GameObject.Find("scannerbtn"),iTween.Hash("x",0.53f,"y",0.53f,"time",0.5f,"easetype", iTween.EaseType.easeOutElastic, "loopType", iTween.LoopType.loop));
 
 							AirportRepair.patchcount++;
 						}else{

@@ -5,7 +5,7 @@ public class LeftArrowEffect : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Swings the arrow 0.2 units right and back every 0.5 seconds, forever.
-		iTween.MoveTo(gameObject,iTween.Hash(new object[]{"position",new Vector3(gameObject.transform.position.x + 0.2f,gameObject.transform.position.y ,0),"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"loopType",iTween.LoopType.pingPong}));
+		iTween.MoveTo(gameObject,iTween.Hash("position",new Vector3(gameObject.transform.position.x + 0.2f,gameObject.transform.position.y ,0),"easeType",iTween.EaseType.easeOutSine,"time",0.5f,"loopType",iTween.LoopType.pingPong));
 
 	}
 	

@@ -8,8 +8,8 @@ public class LoopRotate : MonoBehaviour {
 		gameObject.transform.Rotate(new Vector3(0,0,0));
 
 		// Turns to -1080 degrees, three full turns, at 45 degrees a second, then restarts.
-		iTween.RotateTo(gameObject,iTween.Hash(new object[]{"z",-1080f,"loopType",iTween.LoopType.loop,
-		                                                    "speed",45f,"easeType",iTween.EaseType.linear}));
+		iTween.RotateTo(gameObject,iTween.Hash("z",-1080f,"loopType",iTween.LoopType.loop,
+		                                                    "speed",45f,"easeType",iTween.EaseType.linear));
 
 	}
 	

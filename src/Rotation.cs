@@ -6,8 +6,8 @@ public class Rotation : MonoBehaviour {
 	void Start () {
 		gameObject.transform.Rotate(new Vector3(0,0,5));
 		// One very long linear turn to -15000 degrees at 20 degrees a second, not looped.
-		iTween.RotateTo(gameObject,iTween.Hash(new object[]{"z",-15000f,"speed",20f,"easeType",
-			                                                                              iTween.EaseType.linear}));
+		iTween.RotateTo(gameObject,iTween.Hash("z",-15000f,"speed",20f,"easeType",
+			                                                                              iTween.EaseType.linear));
 	}
 	
 	// Update is called once per frame

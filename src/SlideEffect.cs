@@ -25,7 +25,7 @@ public class SlideEffect : MonoBehaviour {
 		isSlideEffectDone = false;
 		yield return new WaitForSeconds(0.5f);
 		// axis names the rotated axis, like "z"; it is passed straight through as the tween key.
-		iTween.RotateTo(gameObject,iTween.Hash(new object[] {axis,angle,"time",time,"speed",speed,"onComplete", "rotateDone","onCompleteTarget",gameObject}));
+		iTween.RotateTo(gameObject,iTween.Hash(axis,angle,"time",time,"speed",speed,"onComplete", "rotateDone","onCompleteTarget",gameObject));
 		// speed, when given, sets the turn's length, so the component waits for rotateDone before it removes itself.
 		while (!isSlideEffectDone) yield return null;
 		Destroy(gameObject.GetComponent<SlideEffect>());
