@@ -82,7 +82,7 @@ public class Drag : MonoBehaviour
 		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 
 		if(transform.name == "cloth"){
-			GameObject.Find("cloth").gameObject.GetComponent<tk2dSprite>().SortingOrder = 99;
+			GameObject.Find("cloth").GetComponent<tk2dSprite>().SortingOrder = 99;
 			GameObject.Find("Arrow").GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 0);
 			// Expects objects Arrow1 to Arrow4 in the scene; a missing one throws.
 			for(int i=1; i<=4; i++){

@@ -33,8 +33,6 @@ public class GameObject : Object {
 		Player.objects.Add(this);
 	}
 
-	public GameObject gameObject => this;
-
 	public static GameObject Find(string name) => Player.objects.Find(o => o.name == name);
 
 	public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
