@@ -150,10 +150,10 @@ public class PlaneCleanDrag : MonoBehaviour {
 
 	void OnMouseDrag()
 	{
-        Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-        Vector3 objitem = Camera.main.ScreenToWorldPoint(pos) + offset;
+        Vector3 curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         // z is forced to 0 so dragged items stay on the sprite plane.
-        gameObject.transform.position = new Vector3(objitem.x, objitem.y, 0.0f);
+        gameObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0.0f);
         if (gameObject.transform.tag == "glasses" || gameObject.transform.tag == "pillow")
         {
             // Matching is checked every drag frame, so an item locks as soon as it passes over its
