@@ -6,7 +6,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, played through the example's levels and commands.
+/// One test a job that the game offers, played through the example's levels and commands.
 /// </summary>
 public class JobTests {
 	static readonly string[] Door = { "press hammer", "move -2 0", "release", "press hammer", "move -2 0", "release" };
